@@ -264,6 +264,7 @@ namespace Renlera.FPT.UI
 			radioButtonDate.Size = new System.Drawing.Size(96, 24);
 			radioButtonDate.TabIndex = 12;
 			radioButtonDate.Text = "收发货日期";
+			radioButtonDate.CheckedChanged += new System.EventHandler(this.radioButtonDate_CheckedChanged);
 			// 
 			// textBoxSeq_No
 			// 
@@ -543,7 +544,7 @@ namespace Renlera.FPT.UI
 			fptListViewDetail.CurrencyManager = null;
 			fptListViewDetail.DataMember = new string[] {
 															"rownum",
-															"cop_bill_no",
+															"out_cop_bill_no",
 															"app_no",
 															"con_bill_no",
 															"seq_no",
@@ -562,7 +563,6 @@ namespace Renlera.FPT.UI
 			fptListViewDetail.Name = "fptListViewDetail";
 			fptListViewDetail.SelectPrompt = "选择显示列";
 			fptListViewDetail.Size = new System.Drawing.Size(752, 216);
-			fptListViewDetail.Sorting = System.Windows.Forms.SortOrder.Ascending;
 			fptListViewDetail.TabIndex = 0;
 			fptListViewDetail.View = System.Windows.Forms.View.Details;
 			fptListViewDetail.DoubleClick += new System.EventHandler(this.fptListViewDetail_DoubleClick);
