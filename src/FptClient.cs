@@ -22,7 +22,7 @@ namespace Renlera.FPT.Biz
 		public static Form LoadControl(string asmName, string typeName, object[] initParams)
 		{
 			Control control = (Control)Activator.CreateInstance(Assembly.Load(asmName).GetType(typeName, true), initParams);
-			Form form = new Form();
+			Form form = new HostForm();
 			form.ClientSize = control.Size;
 			form.Controls.Add(control);
 			FptBaseCommonControl baseControl = control as FptBaseCommonControl;
@@ -35,6 +35,18 @@ namespace Renlera.FPT.Biz
 			}
 			form.Show();
 			return form;
+		}
+
+		/// <summary>
+		/// A screen's window: KeyForm takes the Alt keys, so the buttons' mnemonics must not
+		/// click a second time.
+		/// </summary>
+		class HostForm : Form
+		{
+			protected override bool ProcessMnemonic(char charCode)
+			{
+				return (KeyPreview && (ModifierKeys & Keys.Alt) == Keys.Alt) || base.ProcessMnemonic(charCode);
+			}
 		}
 
 		/// <summary>

@@ -61,9 +61,9 @@ namespace Renlera.FPT.Tests
 		}
 
 		/// <summary>
-		/// Clicks the button, closes each message box that this shows and returns their texts.
+		/// Runs the action, closes each message box that it shows and returns their texts.
 		/// </summary>
-		List<string> Click(string button)
+		static List<string> Answer(Action action)
 		{
 			List<string> texts = new List<string>();
 			Timer timer = new Timer();
@@ -77,9 +77,19 @@ namespace Renlera.FPT.Tests
 				}
 			};
 			timer.Start();
-			Find<Button>(button).PerformClick();
+			action();
 			timer.Stop();
 			return texts;
+		}
+
+		List<string> Click(string button)
+		{
+			return Answer(() => Find<Button>(button).PerformClick());
+		}
+
+		void Select(int row)
+		{
+			Answer(() => Find<ListView>("fptListViewDetail").Items[row].Selected = true);
 		}
 
 		string[] Row(int index)
@@ -188,6 +198,64 @@ namespace Renlera.FPT.Tests
 			Assert.Equal(0, Find<ComboBox>("comboBoxType").SelectedIndex);
 			Assert.Equal(0, Find<ComboBox>("comboBoxClass").SelectedIndex);
 			Assert.Empty(SeqNos());
+		}
+
+		[Fact]
+		public void SelectingABillEnablesTheButtonsOfItsStatusClass()
+		{
+			string[] codes = { OperStat.English.Saved, OperStat.English.CusToDcFailed, OperStat.English.BillCancelSuccess, OperStat.English.Declared };
+			bool[][] expected = { new[] { true, true, false }, new[] { false, true, false }, new[] { true, true, true }, new[] { false, true, true } };
+			for (int i = 0; i < codes.Length; i++)
+				Bill("S" + i, Own, Other, "3", DateTime.Today, codes[i]);
+			Click("buttonQry");
+			for (int i = 0; i < codes.Length; i++)
+			{
+				Select(i);
+				Assert.Equal(expected[i], new[] { Find<Button>("buttonModify").Enabled, Find<Button>("buttonView").Enabled, Find<Button>("buttonInfo").Enabled });
+			}
+		}
+
+		[Fact]
+		public void ViewAndModifyOpenTheInputScreenOfTheBillsSort()
+		{
+			Bill("S1", Own, Other, "3", DateTime.Today, OperStat.English.CusToDcPassed);
+			Bill("S2", Own, Other, "4", DateTime.Today, OperStat.English.Saved);
+			Click("buttonQry");
+			Select(0);
+			Click("buttonView");
+			Form input = Application.OpenForms.Cast<Form>().Single(f => f != form);
+			Assert.Equal("FptConMachinConBillInput: AS1, COPS1, View, 0, CUR", input.Controls[0].Controls[0].Text);
+			input.Dispose();
+			Select(1);
+			Click("buttonModify");
+			input = Application.OpenForms.Cast<Form>().Single(f => f != form);
+			Assert.Equal("FptConMachinConBillGRInput: AS2, COPS2, Modify, 0, PRE", input.Controls[0].Controls[0].Text);
+		}
+
+		[Fact]
+		public void ReceiptsOfTheBillsSortAreShownElseTheMessage()
+		{
+			Bill("S1", Own, Other, "3", DateTime.Today, OperStat.English.CusToDcPassed);
+			Bill("S2", Own, Other, "4", DateTime.Today, OperStat.English.Declared);
+			DateTime notice = new DateTime(2026, 3, 10, 8, 0, 0);
+			Execute("INSERT INTO FPT_RESULT VALUES (@p0, @p1, @p2, @p3)", "S1", "5", notice.AddHours(1), "海关审批通过");
+			Execute("INSERT INTO FPT_RESULT VALUES (@p0, @p1, @p2, @p3)", "S1", "5", notice, "海关已接收");
+			Execute("INSERT INTO FPT_RESULT VALUES (@p0, @p1, @p2, @p3)", "S1", "6", notice, "退货回执");
+			Execute("INSERT INTO FPT_RESULT VALUES (@p0, @p1, @p2, @p3)", "S2", "5", notice, "收发货单回执");
+			Click("buttonQry");
+			Select(0);
+			string shown = "2026-03-10 08:00:00  海关已接收" + Environment.NewLine + "2026-03-10 09:00:00  海关审批通过" + Environment.NewLine;
+			Assert.Equal(new[] { shown }, Click("buttonInfo"));
+			Select(1);
+			Assert.Equal(new[] { "没有相应的数据回执信息" }, Click("buttonInfo"));
+		}
+
+		[Fact]
+		public void AltQInTheWindowRunsTheQueryThroughKeyForm()
+		{
+			Bill("S1", Own, Other, "3", DateTime.Today, OperStat.English.Saved);
+			Answer(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(Keys.Alt | Keys.Q) }));
+			Assert.Equal(new[] { "S1" }, SeqNos());
 		}
 	}
 }
