@@ -713,7 +713,7 @@ namespace Renlera.FPT.UI
 					textBoxSeq_No.Focus();
 					return false;
 				}
-				qryExp["SEQ_NO"] = textBoxSeq_No.Text;;
+				qryExp["SEQ_NO"] = textBoxSeq_No.Text;
 			}
 			if (radioButtonDate.Checked == true)
 			{
@@ -780,7 +780,7 @@ namespace Renlera.FPT.UI
 					textBoxSeq_No.Focus();
 					return false;
 				}
-				qryExp["SEQ_NO"] = textBoxSeq_No.Text;;
+				qryExp["SEQ_NO"] = textBoxSeq_No.Text;
 			}
 			if (radioButtonDate.Checked == true)
 			{
@@ -960,10 +960,8 @@ namespace Renlera.FPT.UI
 			if (dataTableResult == null) 
 				return;
 			System.Data.DataRow dr = dataTableResult.Rows[index];
-			string outStatus = string.Empty;
-			string conBillSort = string.Empty;
-			outStatus = dr["OUT_STATUS"].ToString();
-			conBillSort = dr["CON_BILL_SORT"].ToString();
+			string outStatus = dr["OUT_STATUS"].ToString();
+			string conBillSort = dr["CON_BILL_SORT"].ToString();
 			string visitFlag = string.Empty;
 			// Only bills whose status is passed or cancelled successfully open with "CUR". Every
 			// other status opens with "PRE".
@@ -975,8 +973,6 @@ namespace Renlera.FPT.UI
 			// control. Both come from the same assembly and receive the same parameters.
 			if(conBillSort == "3")
 			{
-				string asmName = FPT_CON_BILL_INPUT_ASMNAME;
-				string typeName = FPT_CON_BILL_INPUT_TYPENAME;
 				// The target control receives its parameters in this order: application number,
 				// company bill number, mode flag ("View" or "Modify"), direction index, and visit
 				// flag.
@@ -985,18 +981,16 @@ namespace Renlera.FPT.UI
 													  Flag,
 													  comboBoxClass.SelectedIndex,
 													  visitFlag};
-				Renlera.FPT.Biz.FptClient.LoadControl(asmName, typeName, initParams);
+				Renlera.FPT.Biz.FptClient.LoadControl(FPT_CON_BILL_INPUT_ASMNAME, FPT_CON_BILL_INPUT_TYPENAME, initParams);
 			}
 			else
 			{
-				string	asmName = FPT_CON_BILL_INPUT_ASMNAME;
-				string	typeName = FPT_CON_BILL_GR_INPUT_TYPENAME;
 				object[] initParams = new object[]{dr["APP_NO"],
 													  dr["OUT_COP_BILL_NO"],
 													  Flag,
 													  comboBoxClass.SelectedIndex,
 													  visitFlag};
-				Renlera.FPT.Biz.FptClient.LoadControl(asmName, typeName, initParams);
+				Renlera.FPT.Biz.FptClient.LoadControl(FPT_CON_BILL_INPUT_ASMNAME, FPT_CON_BILL_GR_INPUT_TYPENAME, initParams);
 			}
 		}
 		private void buttonView_Click(object sender, System.EventArgs e)
